@@ -75,7 +75,7 @@ namespace ConfigurationWizard
       tbInfo.Text = string.Empty;
 
       tbInfo.Text += "Configuration file path:\n";
-      tbInfo.Text += "   " + System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "office2flash.config");
+      tbInfo.Text += "   " + Program.configSDKPath;
 
       tbInfo.Text += "\n\nConfiguration file settings:\n";
       tbInfo.Text += Program.configText;
