@@ -29,10 +29,6 @@ namespace Tests
 
     private static readonly string AppPath = AppDomain.CurrentDomain.BaseDirectory;
 
-    public WizardTests(ConfigurationFile file)
-    {
-    }
-
     private static T Find<T>(Form form, string name) where T : Control
     {
       return (T)form.Controls.Find(name, true)[0];
