@@ -104,6 +104,17 @@ namespace Tests
     }
 
     [Fact]
+    public void AFileOfAnotherTypeIsNeitherSavedNorConverted()
+    {
+      string upload = Guid.NewGuid().ToString("N") + ".aspx";
+      string response = Convert(new[] { upload });
+
+      Assert.False(File.Exists(Path.Combine(site.Folder, "data", upload)));
+      Assert.Contains("Office2Flash.exe output stream:", response);
+      Assert.DoesNotContain(upload, response);
+    }
+
+    [Fact]
     public void WithNoFileTheConverterGetsOnlyTheSwitches()
     {
       string response = Convert(new string[0], "chkSingle", "chkFlashOnly");

@@ -36,6 +36,15 @@ namespace ASP.NET
         private string binOutputPath;
         private string dataPath;
 
+        //file types the page saves: the data folder is under the web root, where a script would run
+        private static readonly string[] officeExtensions = { ".doc", ".docx", ".dot", ".dotx", ".rtf", ".txt", ".odt",
+            ".xls", ".xlsx", ".xlt", ".xltx", ".csv", ".ods", ".ppt", ".pptx", ".pps", ".ppsx", ".pot", ".potx", ".odp" };
+
+        private static bool IsOfficeFile(string fileName)
+        {
+            return Array.IndexOf(officeExtensions, System.IO.Path.GetExtension(fileName).ToLowerInvariant()) >= 0;
+        }
+
         /// <summary>
         /// This is ASP.NET 2.0 page start point, work like HttpMOdule_OnBeginRequest.
         /// </summary>
@@ -79,17 +88,17 @@ namespace ASP.NET
             string strFilePath2 = "";
             string strFilePath3 = "";
 
-            if (this.FileUpload1.FileName != "")
+            if (this.FileUpload1.FileName != "" && IsOfficeFile(this.FileUpload1.FileName))
             {
                 strFilePath1 = System.IO.Path.Combine(dataPath, this.FileUpload1.FileName);
             }
 
-            if (this.FileUpload2.FileName != "")
+            if (this.FileUpload2.FileName != "" && IsOfficeFile(this.FileUpload2.FileName))
             {
                 strFilePath2 = System.IO.Path.Combine(dataPath, this.FileUpload2.FileName);
             }
 
-            if (this.FileUpload3.FileName != "")
+            if (this.FileUpload3.FileName != "" && IsOfficeFile(this.FileUpload3.FileName))
             {
                 strFilePath3 = System.IO.Path.Combine(dataPath, this.FileUpload3.FileName);
             }
@@ -162,12 +171,14 @@ namespace ASP.NET
             myProc.StartInfo = myInfo;			//assign our process info
             myProc.EnableRaisingEvents = true;	//enable raising events
             myProc.Start();	//start the specified process
+            string output = myProc.StandardOutput.ReadToEnd();	//read before waiting, so a full pipe cannot block the converter
             myProc.WaitForExit();
+            myProc.Dispose();
 
 
             //output command stream
             Response.Write("<b>Office2Flash.exe output stream:</b><br>");
-            Response.Write(myProc.StandardOutput.ReadToEnd());
+            Response.Write(output);
 
 
             if (IsPostBack)
