@@ -39,7 +39,9 @@ namespace selvorix.Thumb.SDK
                     string destPage = commandOptions[2] + Conversions.ToString(pageIndex) + "." + commandOptions[3];
                     PDFPage pdfPage = pdfDocument.Pages[pageIndex];
                     int resolution = 72;
-                    Bitmap srcImage = new Bitmap(pdfPage.GetBitmap(72.0, true));
+                    Bitmap pageImage = pdfPage.GetBitmap(72.0, true);
+                    Bitmap srcImage = new Bitmap(pageImage);
+                    pageImage.Dispose();
                     int thumbWidth = destSize.Width;
                     int thumbHeight = destSize.Height;
                     int width = checked((int)Math.Round(Conversion.Val(thumbWidth)));
