@@ -39,13 +39,11 @@ namespace selvorix.Thumb.SDK
                     string destPage = commandOptions[2] + Conversions.ToString(pageIndex) + "." + commandOptions[3];
                     PDFPage pdfPage = pdfDocument.Pages[pageIndex];
                     int resolution = 72;
-                    Bitmap pageImage = pdfPage.GetBitmap(72.0, true);
+                    Bitmap pageImage = pdfPage.GetBitmap(resolution, true);
                     Bitmap srcImage = new Bitmap(pageImage);
                     pageImage.Dispose();
-                    int thumbWidth = destSize.Width;
-                    int thumbHeight = destSize.Height;
-                    int width = checked((int)Math.Round(Conversion.Val(thumbWidth)));
-                    int height = checked((int)Math.Round(Conversion.Val(thumbHeight)));
+                    int width = destSize.Width;
+                    int height = destSize.Height;
                     Bitmap image = new Bitmap(width, height);
                     Graphics graphics = Graphics.FromImage(image);
                     graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
