@@ -46,11 +46,11 @@ namespace ConfigurationWizard
     /// The spinner limits the port to 1001–60000. The designer values are set before the handlers
     /// are attached, so the initial host, port and boot choice never reach the config here.
     /// </summary>
-    private void tbPort_TextChanged(object sender, EventArgs e)
+    private void numPort_ValueChanged(object sender, EventArgs e)
     {
       try
       {
-        XmlConfigClass.Instance.OpenOfficeConnectionPort = int.Parse(numPort.Value.ToString()); ;
+        XmlConfigClass.Instance.OpenOfficeConnectionPort = int.Parse(numPort.Value.ToString());
       }
       catch { }
     }
@@ -148,7 +148,7 @@ namespace ConfigurationWizard
             0,
             0,
             0});
-            this.numPort.ValueChanged += new System.EventHandler(this.tbPort_TextChanged);
+            this.numPort.ValueChanged += new System.EventHandler(this.numPort_ValueChanged);
             // 
             // label3
             // 
