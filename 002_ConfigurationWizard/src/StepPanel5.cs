@@ -36,10 +36,10 @@ namespace ConfigurationWizard
       Program.configSDKPath = System.IO.Path.Combine(Program.configSDKPath, "office2flash.config");
 
       // Text - escape character for sharp code
-      Program.configText = String.Format("ooLibPath={0}\n\n", XmlConfigClass.Instance.OpenOfficeDirectory.Replace("\\", "/"));
-
       // Backslashes become forward slashes in the library path, so C:\OO\program is written as
       // C:/OO/program.
+      Program.configText = String.Format("ooLibPath={0}\n\n", XmlConfigClass.Instance.OpenOfficeDirectory.Replace("\\", "/"));
+
       Program.configText += String.Format("ooConnectionType={0}\n", XmlConfigClass.Instance.OpenOfficeConnectionType.ToString());
       Program.configText += String.Format("ooHostIP={0}\n", XmlConfigClass.Instance.OpenOfficeConnectionHost.ToString());
       Program.configText += String.Format("ooHostPort={0}\n\n", XmlConfigClass.Instance.OpenOfficeConnectionPort.ToString());
