@@ -39,9 +39,7 @@ namespace selvorix.Thumb.SDK
                     string destPage = commandOptions[2] + Conversions.ToString(pageIndex) + "." + commandOptions[3];
                     PDFPage pdfPage = pdfDocument.Pages[pageIndex];
                     int resolution = 72;
-                    Bitmap pageImage = pdfPage.GetBitmap(resolution, true);
-                    Bitmap srcImage = new Bitmap(pageImage);
-                    pageImage.Dispose();
+                    Bitmap srcImage = pdfPage.GetBitmap(resolution, true);
                     int width = destSize.Width;
                     int height = destSize.Height;
                     Bitmap image = new Bitmap(width, height);
